@@ -143,31 +143,9 @@ public class FlyUICtrl : MonoBehaviour {
 			barState.y = 0;
 			Vector3 v = ctrlBar.gameObject.transform.position;
 			
-			// The return only runs while y is off rest, so an x offset left after y reaches rest
-			// stays. Fixed steps can also overshoot and jitter around the rest point.
-			if(v.y != barZero)
-			{
-				if(v.y > barZero)
-				{
-					v.y -= Time.deltaTime*200;
-				}
-				
-				if(v.y < barZero)
-				{
-					v.y += Time.deltaTime*200;
-				}
-				
-				if(v.x > barXZero)
-				{
-					v.x -= Time.deltaTime*200;
-				}
-				
-				if(v.x < barXZero)
-				{
-					v.x += Time.deltaTime*200;
-				}
-				ctrlBar.gameObject.transform.position = v;
-			}
+			v.y = Mathf.MoveTowards(v.y, barZero, Time.deltaTime*200);
+			v.x = Mathf.MoveTowards(v.x, barXZero, Time.deltaTime*200);
+			ctrlBar.gameObject.transform.position = v;
 			
 			
 		}

@@ -26,6 +26,7 @@ public class GameStartMenuCtrl : MonoBehaviour {
 	
 	private void OnMore(tk2dButton evt)
 	{
+		Instantiate(Resources.Load("housead"));
 	}
 	
 	private void OnHelp(tk2dButton evt)

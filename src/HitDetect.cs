@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// ishit is true while some trigger not on layer 11 is touching. With overlapping triggers, the
-/// first exit clears it.
+/// ishit is true while some trigger not on layer 11 is touching; hits counts them, so it stays true
+/// until the last of them has left.
 /// </summary>
 public class HitDetect : MonoBehaviour {
 	
 	public bool ishit;
+	private int hits;
 	
 	void Start () {
 	
@@ -20,6 +21,7 @@ public class HitDetect : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject.layer != 11)
 		{
+			hits++;
 			ishit = true;
 		}
     }
@@ -27,7 +29,8 @@ public class HitDetect : MonoBehaviour {
 	void OnTriggerExit(Collider other) {
 		if(other.gameObject.layer != 11)
 		{
-			ishit = false;
+			hits--;
+			ishit = hits > 0;
 		}
     }
 }
