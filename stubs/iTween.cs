@@ -45,10 +45,11 @@ public class iTween : MonoBehaviour {
 			if (args.ContainsKey("x")) to.x = Number("x");
 			if (args.ContainsKey("y")) to.y = Number("y");
 		}
-		float t = time > 0 ? Math.Min(1, (elapsed - delay) / time) : 1;
+		bool done = elapsed - delay >= time;
+		float t = done ? 1 : (elapsed - delay) / time;
 		if (Equals(args["easeType"], EaseType.easeOutBack)) t = (t - 1) * (t - 1) * (2.70158f * (t - 1) + 1.70158f) + 1;
-		Apply(elapsed - delay >= time ? to : from + (to - from) * t);
-		if (elapsed - delay >= time) gameObject.components.Remove(this);
+		Apply(done ? to : from + (to - from) * t);
+		if (done) gameObject.components.Remove(this);
 	}
 
 	float Number(string key) {
