@@ -127,7 +127,7 @@ public class FlyUICtrl : MonoBehaviour {
 		ragder.gameObject.transform.rotation = Quaternion.Euler(v);
 		if(Input.GetKeyDown(KeyCode.A))
 		{
-			ChangeView();
+			OnViewChange(null);
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class HightGraduation : MonoBehaviour {
 	public float upRage = 130;
 	public float downRage = -109;
 	public float upMax = 137;
-	public float downMax = -109;
+	public float downMax = -133;
 	void Start () {
 		targetPoint = numberParent.transform.localPosition;
 		numers.Add(ReturnNumber("40",new Vector3(0,108,0)));
