@@ -108,14 +108,14 @@ public class FlyUICtrl : MonoBehaviour {
 		if(!gamePlane.ThirdCamera.GetComponent<ThirdCameraCtrl>().isfrist)
 	{
 		gamePlane.ThirdCamera.GetComponent<ThirdCameraCtrl>().ChangeFirst();
-		iTween.MoveTo(cabin1.gameObject,iTween.Hash(new object[]{"y",(float)182,"time",(float)1,"islocal",true}));
-		iTween.MoveTo(cabin2.gameObject,iTween.Hash(new object[]{"y",(float)(-108),"time",(float)1,"islocal",true}));
+		iTween.MoveTo(cabin1.gameObject,iTween.Hash("y",182f,"time",1f,"islocal",true));
+		iTween.MoveTo(cabin2.gameObject,iTween.Hash("y",-108f,"time",1f,"islocal",true));
 	}
 		else
 		{
 			gamePlane.ThirdCamera.GetComponent<ThirdCameraCtrl>().ChangeThird();
-			iTween.MoveTo(cabin1.gameObject,iTween.Hash(new object[]{"y",(float)305,"time",(float)1,"islocal",true}));
-		iTween.MoveTo(cabin2.gameObject,iTween.Hash(new object[]{"y",(float)(-381),"time",(float)1,"islocal",true}));
+			iTween.MoveTo(cabin1.gameObject,iTween.Hash("y",305f,"time",1f,"islocal",true));
+		iTween.MoveTo(cabin2.gameObject,iTween.Hash("y",-381f,"time",1f,"islocal",true));
 		}
 }
 	

@@ -96,7 +96,7 @@ public class GameHelp : MonoBehaviour {
 		if(current < pages.Length -1)
 		{
 			current ++;
-			iTween.MoveTo(page,iTween.Hash(new object[]{"time",1f,"name","movepage","x",-1*pages[current].transform.localPosition.x}));
+			iTween.MoveTo(page,iTween.Hash("time",1f,"name","movepage","x",-1*pages[current].transform.localPosition.x));
 		}
 	}
 	
@@ -105,7 +105,7 @@ public class GameHelp : MonoBehaviour {
 		if(current > 0)
 		{
 			current--;
-			iTween.MoveTo(page,iTween.Hash(new object[]{"time",1f,"name","movepage","x",-1*pages[current].transform.localPosition.x}));
+			iTween.MoveTo(page,iTween.Hash("time",1f,"name","movepage","x",-1*pages[current].transform.localPosition.x));
 		}
 	}
 	
@@ -137,7 +137,7 @@ public class GameHelp : MonoBehaviour {
 		{
 			delayTime = 0.5f;
 			// Moving the strip to minus the page's local x brings that page to centre.
-			iTween.MoveTo(page,iTween.Hash(new object[]{"time",1f,"name","movepage","islocal",true,"x",-1*obj.transform.localPosition.x}));
+			iTween.MoveTo(page,iTween.Hash("time",1f,"name","movepage","islocal",true,"x",-1*obj.transform.localPosition.x));
 		}
 		
 		

@@ -89,10 +89,10 @@ public class GameMissonTarget : MonoBehaviour {
 			{
 				Debug.Log("haha");
 				gameObject.renderer.material.color = new Color(1,0,0,1);
-				iTween.RotateTo(gameObject,iTween.Hash(new object[]{"y",(float)3600,"time",(float)1}));
+				iTween.RotateTo(gameObject,iTween.Hash("y",3600f,"time",1f));
 				// With a one-second delay and zero time, the ring disappears right as its
 				// one-second spin ends.
-				iTween.ScaleTo(gameObject,iTween.Hash(new object[]{"x",(float)0,"y",(float)0,"time",(float)0,"delay",(float)1}));
+				iTween.ScaleTo(gameObject,iTween.Hash("x",0f,"y",0f,"time",0f,"delay",1f));
 				
 				pitch += 0.1f;
 				SoundEffect.PlayEffect("ps_Bell",1,pitch,0);

@@ -62,7 +62,7 @@ public class GameOverMenu : MonoBehaviour {
 		transform.localScale = new Vector3(1,1,1);
 		menu.transform.localScale = new Vector3(0,0,0);
 		// The inner menu pops up from zero scale over half a second.
-		iTween.ScaleTo(menu,iTween.Hash(new object[]{"scale",new Vector3(1,1,1),"time",0.5,"easeType",iTween.EaseType.easeOutBack}));
+		iTween.ScaleTo(menu,iTween.Hash("scale",new Vector3(1,1,1),"time",0.5,"easeType",iTween.EaseType.easeOutBack));
 		isShow = true;
 		
 	}

@@ -57,6 +57,6 @@ public class GameStopMenu : MonoBehaviour {
 		
 		// The menu starts 400 above and drops in to y 0.
 		menu.transform.localPosition = new Vector3(0,400,menu.transform.localPosition.z);
-		iTween.MoveTo(menu,iTween.Hash(new object[]{"y",0,"time",0.5,"islocal",true,"easeType",iTween.EaseType.easeOutBack}));
+		iTween.MoveTo(menu,iTween.Hash("y",0,"time",0.5,"islocal",true,"easeType",iTween.EaseType.easeOutBack));
 	}
 }

@@ -19,10 +19,10 @@ public class SceneCtrl : MonoBehaviour {
 	/// </summary>
 	public static void StartChangePage(string page, Vector3 direction, iTween.EaseType easeType, float time)
 	{
-		iTween.MoveTo(GameObject.Find(nowPage),iTween.Hash(new object[]{"position",direction,"time",time,"easeType",easeType}));
+		iTween.MoveTo(GameObject.Find(nowPage),iTween.Hash("position",direction,"time",time,"easeType",easeType));
 		GameObject next = GameObject.Find(page);
 		next.transform.position = new Vector3(0,0,0) - direction;
-		iTween.MoveTo(next,iTween.Hash(new object[]{"position",new Vector3(0,0,0),"time",time,"easeType",easeType}));
+		iTween.MoveTo(next,iTween.Hash("position",new Vector3(0,0,0),"time",time,"easeType",easeType));
 		nowPage = page;
 	}
 	
