@@ -39,8 +39,7 @@ public class HightGraduation : MonoBehaviour {
 	void Update () {
 		// The plane's height times -gameToWorldScale is the ladder offset; the readout shows it
 		// and turns red when it is positive.
-		float s = -gameToWorldScale;
-		targetPoint.y = s*GameObject.Find ("GamePlane").transform.position.y;
+		targetPoint.y = -gameToWorldScale*GameObject.Find ("GamePlane").transform.position.y;
 		
 		if(targetPoint.y > 0)
 	
