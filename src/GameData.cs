@@ -36,7 +36,7 @@ public class GameData : MonoBehaviour {
     public static void LoadData()
     {
         // Level 1 is marked unlocked on every load, so it is always playable.
-        PlayerPrefs.SetInt("level" + (1), 1);
+        PlayerPrefs.SetInt("level" + 1, 1);
         string s_isMusicOn = PlayerPrefs.GetString("GameMusic", "True");
         string s_isSoundOn = PlayerPrefs.GetString("GameSound", "True");
         // Anything stored other than the exact string "True" counts as off.
@@ -51,7 +51,7 @@ public class GameData : MonoBehaviour {
         PlayerPrefs.SetString("GameSound", isSoundOn.ToString());
         int stars = 0;
         // Sums the stars of levels 1 to 20 into "allstars", which unlocks level groups.
-        for (int l = 1; l < 10*2+1; l++)
+        for (int l = 1; l <= 20; l++)
         {
             stars += PlayerPrefs.GetInt("levelstars" + l, 0);
         }
