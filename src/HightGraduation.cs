@@ -14,7 +14,7 @@ public class HightGraduation : MonoBehaviour {
 	
 	public GameObject numberMesh;
 	
-	private ArrayList numers = new ArrayList();
+	private ArrayList numbers = new ArrayList();
 	
 	private Vector3 targetPoint;
 	
@@ -28,11 +28,11 @@ public class HightGraduation : MonoBehaviour {
 	public float downMax = -133;
 	void Start () {
 		targetPoint = numberParent.transform.localPosition;
-		numers.Add(ReturnNumber("40",new Vector3(0,108,0)));
-		numers.Add(ReturnNumber("20",new Vector3(0,54,0)));
-		numers.Add(ReturnNumber("0",new Vector3(0,0,0)));
-		numers.Add(ReturnNumber("-20",new Vector3(0,-54,0)));
-		numers.Add(ReturnNumber("-40",new Vector3(0,-108,0)));
+		numbers.Add(ReturnNumber("40",new Vector3(0,108,0)));
+		numbers.Add(ReturnNumber("20",new Vector3(0,54,0)));
+		numbers.Add(ReturnNumber("0",new Vector3(0,0,0)));
+		numbers.Add(ReturnNumber("-20",new Vector3(0,-54,0)));
+		numbers.Add(ReturnNumber("-40",new Vector3(0,-108,0)));
 	}
 	
 	
@@ -56,17 +56,17 @@ public class HightGraduation : MonoBehaviour {
 		
 		numberParent.transform.localPosition = Vector3.Lerp(numberParent.transform.localPosition,targetPoint,Time.deltaTime*2);
 		
-		foreach(tk2dTextMesh mesh in numers)
+		foreach(tk2dTextMesh mesh in numbers)
 	{
 		if(mesh.gameObject.transform.localPosition.y + numberParent.transform.localPosition.y > upMax)
 	{
 		// A label above upMax moves down 270, five slots of 54, and its value drops 100, five
 		// steps of 20: "40" becomes "-60".
 		int a = int.Parse(mesh.text)-100;
-		numers.Remove(mesh);
+		numbers.Remove(mesh);
 		Vector3 v = mesh.gameObject.transform.localPosition;
 		v.y -= 270;
-		numers.Add(ReturnNumber(a.ToString(),v));
+		numbers.Add(ReturnNumber(a.ToString(),v));
 		 Destroy(mesh.gameObject);
 		// Break is needed because the list is changed inside its own foreach; at most one label is
 		// recycled per frame.
@@ -75,16 +75,16 @@ public class HightGraduation : MonoBehaviour {
 		if(mesh.gameObject.transform.localPosition.y + numberParent.transform.localPosition.y < downMax)
 	{
 		int a = int.Parse(mesh.text)+100;
-		numers.Remove(mesh);
+		numbers.Remove(mesh);
 		Vector3 v = mesh.gameObject.transform.localPosition;
 		v.y += 270;
-		numers.Add(ReturnNumber(a.ToString(),v));
+		numbers.Add(ReturnNumber(a.ToString(),v));
 		 Destroy(mesh.gameObject);
 		break;
 	}
 	}
 		
-		foreach(tk2dTextMesh mesh in numers)
+		foreach(tk2dTextMesh mesh in numbers)
 	{
 		// Labels outside the visible band are hidden with scale zero.
 		if(mesh.gameObject.transform.localPosition.y + numberParent.transform.localPosition.y <= upRage 
