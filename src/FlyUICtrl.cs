@@ -85,7 +85,7 @@ public class FlyUICtrl : MonoBehaviour {
 			return;
 		
 		BarCtrlDeal();
-		RaDarUpDate();
+		RadarUpdate();
 		TimeCtrl();
 		
 	}
@@ -119,7 +119,7 @@ public class FlyUICtrl : MonoBehaviour {
 		}
 }
 	
-	private void RaDarUpDate()
+	private void RadarUpdate()
 	{
 		Vector3 v = new Vector3(0,0,0);
 		// The plane's heading around the world Y axis turns the radar about its screen Z axis.

@@ -112,7 +112,7 @@ public class GameHelp : MonoBehaviour {
 	/// <summary>
 	/// Snaps to the page nearest the centre by world x; on a tie the earlier page wins.
 	/// </summary>
-	private void ActiveNeastPage()
+	private void ActivateNearestPage()
 	{
 		GameObject obj = null;
 		int i = 0;
@@ -178,7 +178,7 @@ public class GameHelp : MonoBehaviour {
 			isTouch = false;
 			isMoving = false;
 			delayTime = 0.2f;
-			ActiveNeastPage();
+			ActivateNearestPage();
 			
 			
 			
